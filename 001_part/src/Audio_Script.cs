@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Audio_Script : MonoBehaviour {
+	
+	/// <summary>
+	/// Playback starts once, when this object starts.
+	/// </summary>
+	public void Start () {
+		audio.Play();
+	}
+	
+	public void Main() {
+	}
+	
+}

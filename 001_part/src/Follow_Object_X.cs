@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Follow_Object_X : MonoBehaviour {
+	
+	public GameObject followTarget;
+	
+	public float followOffset = 0;
+	
+	/// <summary>
+	/// Only x follows the target, plus followOffset; y and z stay put.
+	/// </summary>
+	public void Update () {
+		float tempX = followTarget.transform.position.x + followOffset;
+		Vector3 tempPos = gameObject.transform.position;
+		tempPos.x = tempX;
+		gameObject.transform.position = tempPos;
+	}
+	
+	public void Main() {
+	}
+	
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class WatchLabel : MonoBehaviour {
+	
+	public GameObject watchObject;
+	
+	public void Update () {
+		// Shows the watched object's audio playback time in seconds every frame.
+		guiText.text = watchObject.audio.time.ToString();
+	}
+	
+	public void Main() {
+	}
+	
+}
