@@ -7,7 +7,7 @@ public enum GameState
 	/// numbers.
 	/// </summary>
 	SPLASHSCREEN = 0,
-	PIXELDASHSCREEN,
+	BRADANOSCREEN,
 	TITLESCREEN,
 	INTROSCREEN,
 	MAPSCREEN,
