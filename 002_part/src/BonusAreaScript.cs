@@ -29,6 +29,7 @@ public class BonusAreaScript : MonoBehaviour
 	{
 		if(other.name == "Baton")
 		{
+			exitX = other.transform.position.x;
 		}
 	}
 }

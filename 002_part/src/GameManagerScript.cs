@@ -380,8 +380,8 @@ public class GameManagerScript // our game manager is actually a State Machine. 
                     BackGround = PauseBackGround;
                 }
 
-                // PauseGame is called every frame while paused, and once more on the frame Space
-                // resumes play.
+                // PauseGame is called every frame while paused; Space resumes play and the level
+                // timer.
                 GameObject LevelRoot = GameObject.Find("Level_Root");
                 if (LevelRoot)
                 {
@@ -394,7 +394,7 @@ public class GameManagerScript // our game manager is actually a State Machine. 
 
                     if (LevelRoot)
                     {
-                        LevelRoot.GetComponent<LevelManager>().PauseGame();
+                        LevelRoot.GetComponent<LevelManager>().UnPauseGame();
                     }
                 }
 
