@@ -98,6 +98,7 @@ public static class Scenes
 		Rock(1000f, 3);
 		Rock(2000f, 5);
 		Box(Make("Accent", 3000f, Lanes[5]), 400f, 20f, true);
+		Rock(3600f, 5);
 		Rock(4500f, 3);
 		Box(Make("Upper Obstacle", 5000f, 340f), 100f, 200f, true);
 		Box(Make("Lower Obstacle", 6000f, 160f), 100f, 200f, true);

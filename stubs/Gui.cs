@@ -66,7 +66,8 @@ namespace UnityEngine
 		static void Draw(string what)
 		{
 			nextControlName = null;
-			Engine.screen.Add(color.a < 1f ? what + " (alpha " + color.a.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ")" : what);
+			string alpha = color.a.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
+			Engine.screen.Add(alpha == "1.00" ? what : what + " (alpha " + alpha + ")");
 		}
 
 		public static void DrawTexture(Rect position, Texture2D image)
