@@ -27,11 +27,10 @@ namespace UnityEngine
 
 		/// <summary>What the last frame's OnGUI drew, in order.</summary>
 		public static readonly List<string> screen = new List<string>();
-		/// <summary>Since the host last cleared them: clips started, addresses opened, scenes loaded, errors logged.</summary>
+		/// <summary>Since the host last cleared them: clips started, addresses opened, scenes loaded.</summary>
 		public static readonly List<string> sounds = new List<string>();
 		public static readonly List<string> urls = new List<string>();
 		public static readonly List<string> loadedScenes = new List<string>();
-		public static readonly List<string> errors = new List<string>();
 
 		public static bool HasQuit
 		{
@@ -60,7 +59,6 @@ namespace UnityEngine
 			sounds.Clear();
 			urls.Clear();
 			loadedScenes.Clear();
-			errors.Clear();
 			GUI.color = Color.white;
 			GUI.skin = new GUISkin();
 			GUI.focused = null;

@@ -120,8 +120,6 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-
 		/// <summary>The first active object in the scene with this name, or null.</summary>
 		public static GameObject Find(string name)
 		{

@@ -90,7 +90,6 @@ namespace UnityEngine
 
 		public static void LogError(object message)
 		{
-			Engine.errors.Add(message.ToString());
 			System.Console.Error.WriteLine(message);
 		}
 	}

@@ -128,7 +128,7 @@ public class LevelTests
 		Engine.Press(KeyCode.DownArrow, 0f);
 		Play.Until(baton, 7100f);
 		Assert.Equal(1, Play.Score.GetCleffs());
-		Assert.False(GameObject.Find("Treble Clef").renderer.enabled);
+		Assert.False(GameObject.Find("Treble Clef").GetComponent<Renderer>().enabled);
 		int hp = baton.currentHP;
 		Play.Until(baton, 8100f);
 		Assert.Equal(hp + 1, baton.currentHP);
