@@ -139,9 +139,7 @@ public class FlowTests
 	[Fact]
 	public void Job07_LevelClearedCountsTheScoreUpWithClefsAndGrade()
 	{
-		BatonMovement baton = Play.Level();
-		Play.Until(baton, 6100f);
-		Engine.Press(KeyCode.DownArrow, 0f);
+		BatonMovement baton = Play.PastTheObstacles();
 		Play.Until(baton, 14000f);
 		Engine.Wait(1.6f);
 		Assert.True(Play.Shows("image Tadpole_Menu_StageClear"));

@@ -123,9 +123,7 @@ public class LevelTests
 	[Fact]
 	public void Job14_FoodHealsToTheMaximumClefIsCountedAndHiddenTadpoleBounces()
 	{
-		BatonMovement baton = Play.Level();
-		Play.Until(baton, 6100f);
-		Engine.Press(KeyCode.DownArrow, 0f);
+		BatonMovement baton = Play.PastTheObstacles();
 		Play.Until(baton, 7100f);
 		Assert.Equal(1, Play.Score.GetCleffs());
 		Assert.False(GameObject.Find("Treble Clef").GetComponent<Renderer>().enabled);

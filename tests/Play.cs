@@ -35,6 +35,15 @@ static class Play
 		return Find<BatonMovement>("Baton");
 	}
 
+	/// <summary>Into the level, past the obstacles that push the baton up to lane 6, and down into lane 5 again.</summary>
+	public static BatonMovement PastTheObstacles()
+	{
+		BatonMovement baton = Level();
+		Until(baton, 6100f);
+		Engine.Press(KeyCode.DownArrow, 0f);
+		return baton;
+	}
+
 	public static GameManagerScript Game
 	{
 		get { return GameManagerScript.GetInstance(); }
