@@ -59,6 +59,7 @@ public class ComponentTests
 		Play.Until(baton, 14000f);
 		Engine.sounds.Clear();
 		Engine.Wait(3f);
+		Assert.True(music.isPlaying);
 		Assert.Equal("MapFinal", music.clip.name);
 		Assert.Single(Engine.sounds.FindAll(s => s == "MapFinal"));
 	}

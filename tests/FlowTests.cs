@@ -179,6 +179,14 @@ public class FlowTests
 		Engine.Frame();
 		EnterNameAndPress("", KeyCode.Space);
 		Assert.Equal(0, PlayerPrefs.GetInt("HighScore 1"));
+		Engine.Frame();
+		Assert.True(Play.Shows("image Tadpole_Menu_EndCredits"));
+		Assert.DoesNotContain(Engine.screen, s => s.StartsWith("field NameField"));
+		GameOver();
+		Engine.Press(KeyCode.Space, 0f);
+		Engine.Frame();
+		EnterNameAndPress("", KeyCode.Return);
+		Assert.Equal(0, PlayerPrefs.GetInt("HighScore 1"));
 		GameOver();
 		Engine.Press(KeyCode.Space, 0f);
 		Engine.Frame();

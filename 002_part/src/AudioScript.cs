@@ -30,7 +30,7 @@ public class AudioScript : MonoBehaviour
 				audio.clip = (AudioClip)(Resources.Load("Sounds/Music/MapFinal"));
 				audio.Play();
 			}
-			else
+			else if (!FinalPlaying)
 			{
 				audio.Pause();
 			}

@@ -465,9 +465,9 @@ public class GameManagerScript // our game manager is actually a State Machine. 
                 if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.Space) || (Event.current.isKey && Event.current.keyCode == KeyCode.Return))
                 {
 				    // An empty name skips saving, but the state still moves to credits.
+                    bLeaderboard = false;
 				    if (!string.IsNullOrEmpty(PlayerName))
                     {
-                        bLeaderboard = false;
                         GameScoreManager.GetInstance().SetHighScore(PlayerName);
 				        Debug.LogWarning("Player name is " + PlayerName);
 				    }
