@@ -10,6 +10,14 @@ public class FlowTests
 		Engine.Wait(2.2f);
 	}
 
+	/// <summary>From the game-over screen, Space to the high-score entry.</summary>
+	static void NameEntry()
+	{
+		GameOver();
+		Engine.Press(KeyCode.Space, 0f);
+		Engine.Frame();
+	}
+
 	static void EnterNameAndPress(string name, KeyCode key)
 	{
 		for (int i = 0; i < "Player".Length; i++)
@@ -174,22 +182,16 @@ public class FlowTests
 	[Fact]
 	public void HighScoreEntryWithAnEmptyNameSavesNothingAndTheEnterButtonSaves()
 	{
-		GameOver();
-		Engine.Press(KeyCode.Space, 0f);
-		Engine.Frame();
+		NameEntry();
 		EnterNameAndPress("", KeyCode.Space);
 		Assert.Equal(0, PlayerPrefs.GetInt("HighScore 1"));
 		Engine.Frame();
 		Assert.True(Play.Shows("image Tadpole_Menu_EndCredits"));
 		Assert.DoesNotContain(Engine.screen, s => s.StartsWith("field NameField"));
-		GameOver();
-		Engine.Press(KeyCode.Space, 0f);
-		Engine.Frame();
+		NameEntry();
 		EnterNameAndPress("", KeyCode.Return);
 		Assert.Equal(0, PlayerPrefs.GetInt("HighScore 1"));
-		GameOver();
-		Engine.Press(KeyCode.Space, 0f);
-		Engine.Frame();
+		NameEntry();
 		Engine.Click("Enter");
 		Assert.Equal("Player", PlayerPrefs.GetString("Name 1"));
 		Assert.Equal(new[] { "MainMenuScene" }, Engine.loadedScenes.GetRange(Engine.loadedScenes.Count - 1, 1));
@@ -216,9 +218,7 @@ public class FlowTests
 	[Fact]
 	public void SetGameOverWithAClearedLevelKeepsTheOpenLeaderboard()
 	{
-		GameOver();
-		Engine.Press(KeyCode.Space, 0f);
-		Engine.Frame();
+		NameEntry();
 		Play.Game.SetGameOver(true, true);
 		Engine.Frame();
 		Assert.True(Play.Game.IsLevelCleared());
