@@ -115,7 +115,10 @@ public class ComponentTests
 	{
 		Play.Reset();
 		for (int i = 1; i <= 10; i++)
+		{
 			PlayerPrefs.SetInt("HighScore " + i, 110 - 10 * i);
+			PlayerPrefs.SetString("Name " + i, "P" + i);
+		}
 		Play.Score.GameScore = 90;
 		Engine.Start("GameOverScene");
 		Engine.Frame();
@@ -123,6 +126,7 @@ public class ComponentTests
 		for (int i = 1; i <= 10; i++)
 			table[i - 1] = PlayerPrefs.GetInt("HighScore " + i);
 		Assert.Equal(new[] { 100, 90, 90, 80, 70, 60, 50, 40, 30, 20 }, table);
+		Assert.Equal(new[] { "P2", "", "P3", "P9" }, new[] { PlayerPrefs.GetString("Name 2"), PlayerPrefs.GetString("Name 3"), PlayerPrefs.GetString("Name 4"), PlayerPrefs.GetString("Name 10") });
 		foreach (string button in new[] { "Play Again", "Main Menu", "HighScores" })
 		{
 			Engine.Start("GameOverScene");

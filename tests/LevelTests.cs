@@ -27,6 +27,9 @@ public class LevelTests
 		baton.currentStaffYIndex = 0;
 		Engine.Press(KeyCode.DownArrow, 0f);
 		Assert.Equal(0, baton.currentStaffYIndex);
+		baton.currentStaffYIndex = 10;
+		Engine.Press(KeyCode.UpArrow, 0.4f);
+		Assert.Equal(11, baton.currentStaffYIndex);
 		baton.bufferedInput = true;
 		baton.currentStaffYIndex = 11;
 		Engine.Press(KeyCode.UpArrow, 0f);

@@ -23,7 +23,8 @@ public class AudioScript : MonoBehaviour
 			GameManagerScript.GetInstance().LevelLoaded == false)
 		{
 			// When the level is cleared, the final track is loaded once; FinalPlaying stops it
-			// from restarting every frame, and the music pauses in every other stopped state.
+			// from restarting or pausing every frame; until then the music pauses in every other stopped
+			// state.
 			if (GameManagerScript.GetInstance().IsLevelCleared() && !FinalPlaying)
 			{
 				FinalPlaying = true;

@@ -429,7 +429,7 @@ public class BatonMovement : MonoBehaviour
 				buttonPressedTime = Time.time;
 				
 				//if we are on the lower lane go above			
-				if(currentStaffYIndex < 10)
+				if(currentStaffYIndex < (staffPositionsY.Length-1) )
 				{
 					currentStaffYIndex++;
 					gameObject.transform.position = new Vector3 (gameObject.transform.position.x, staffPositionsY[((int)currentStaffYIndex)], gameObject.transform.position.z);
@@ -502,6 +502,13 @@ public class BatonMovement : MonoBehaviour
 			return;
 		}
 
+		// A key is down for one frame only, so buffered lane changes are read here and not at the
+		// fixed step.
+		if(bufferedInput)
+		{
+			BufferedInput();
+		}
+
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
 			//Can jump
@@ -540,14 +547,14 @@ public class BatonMovement : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.A))
 		{
 			
-			Vector3 WP = new Vector3(135000.0f, gameObject.transform.position.z);
+			Vector3 WP = new Vector3(135000.0f, gameObject.transform.position.y, gameObject.transform.position.z);
 			gameObject.transform.position = WP;
 		}
 	}
 	
 	/// <summary>
-	/// All movement, jump physics and scoring run here at the fixed step, while Space is read in
-	/// Update.
+	/// All movement, jump physics and scoring run here at the fixed step, while Space and buffered
+	/// lane changes are read in Update.
 	/// </summary>
 	void FixedUpdate()
 	{
@@ -600,11 +607,7 @@ public class BatonMovement : MonoBehaviour
 				
 		
 		
-		if(bufferedInput)
-		{
-			BufferedInput();
-		}
-		else
+		if(bufferedInput == false)
 		{
 			UnbufferedInput();
 		}

@@ -316,7 +316,7 @@ public class GameManagerScript // our game manager is actually a State Machine. 
 
                 if (Input.GetKeyDown(KeyCode.Escape))
                 {
-                    CurrentState = GameState.MAPSCREEN;
+                    CurrentState = GameState.INTROSCREEN;
                 }
 
                 break;

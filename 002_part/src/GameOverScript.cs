@@ -21,9 +21,11 @@ public class GameOverScript : MonoBehaviour {
 			// slot 10 falls off the table.
 			for (int i = 10; i >= rank + 1; i--)
 			{
+				PlayerPrefs.SetString("Name " + i, PlayerPrefs.GetString("Name " + (i-1)));
 				PlayerPrefs.SetInt("HighScore " + i, PlayerPrefs.GetInt("HighScore " + (i-1)));
 			}
 			Debug.Log("RANK: " + rank);
+			PlayerPrefs.SetString("Name " + rank, "");
 			PlayerPrefs.SetInt("HighScore " + rank, GameScoreManager.GetInstance().GameScore);
 		}
 	}

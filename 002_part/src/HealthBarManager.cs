@@ -10,7 +10,7 @@ public class HealthBarManager : MonoBehaviour
 	void Start () 
 	{
 		// Places the element at a fraction of the screen size so it scales with resolution.
-		Vector3 newPos = new Vector3((float)Screen.width*0.080f, (float)Screen.height*0.130f, 0.0f);
+		Vector3 newPos = new Vector3(0.080f, 0.130f, 0.0f);
 		guiTexture.transform.position = newPos;
 		
 		// Starts on the last texture, which assumes the array has one entry per HP value up to

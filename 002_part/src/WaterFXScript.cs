@@ -34,9 +34,10 @@ public class WaterFXScript : MonoBehaviour {
 			}
 
 		}
-		// Every name is played here, so a ripple request plays again even when one is already
-		// running.
-		PlayAnim(animName);
+		else
+		{
+			PlayAnim(animName);
+		}
 	}
 
 	public void PlayAnim(string animName)
