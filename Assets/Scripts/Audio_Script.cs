@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Audio_Script : MonoBehaviour {
 	
 	/// <summary>
@@ -9,8 +8,4 @@ public class Audio_Script : MonoBehaviour {
 	public void Start () {
 		audio.Play();
 	}
-	
-	public void Main() {
-	}
-	
 }

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class BackgroundScroller : MonoBehaviour {
 	
 	public GameObject[] background;
@@ -33,8 +32,4 @@ public class BackgroundScroller : MonoBehaviour {
 				currentBackground = 0;
 		}
 	}
-	
-	public void Main() {
-	}
-	
 }

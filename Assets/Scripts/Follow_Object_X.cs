@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Follow_Object_X : MonoBehaviour {
 	
 	public GameObject followTarget;
@@ -16,8 +15,4 @@ public class Follow_Object_X : MonoBehaviour {
 		tempPos.x = tempX;
 		gameObject.transform.position = tempPos;
 	}
-	
-	public void Main() {
-	}
-	
 }

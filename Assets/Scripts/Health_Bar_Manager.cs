@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Health_Bar_Manager : MonoBehaviour {
 	
 	public Texture2D[] healthGUI;
@@ -15,8 +14,4 @@ public class Health_Bar_Manager : MonoBehaviour {
 	public void SetHealthBar(int hp) {
 		guiTexture.texture = healthGUI[hp];
 	}
-	
-	public void Main() {
-	}
-	
 }

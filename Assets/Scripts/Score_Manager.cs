@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Score_Manager : MonoBehaviour {
 	
 	public int shownScore = 0;
@@ -50,8 +49,4 @@ public class Score_Manager : MonoBehaviour {
 		actualScore = (int)(actualScore + bonusScore * percent);
 		print("Bonus " + actualScore);
 	}
-	
-	public void Main() {
-	}
-	
 }

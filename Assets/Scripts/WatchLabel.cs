@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class WatchLabel : MonoBehaviour {
 	
 	public GameObject watchObject;
@@ -9,8 +8,4 @@ public class WatchLabel : MonoBehaviour {
 		// Shows the watched object's audio playback time in seconds every frame.
 		guiText.text = watchObject.audio.time.ToString();
 	}
-	
-	public void Main() {
-	}
-	
 }
