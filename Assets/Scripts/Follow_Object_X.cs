@@ -10,9 +10,8 @@ public class Follow_Object_X : MonoBehaviour {
 	/// Only x follows the target, plus followOffset; y and z stay put.
 	/// </summary>
 	public void Update () {
-		float tempX = followTarget.transform.position.x + followOffset;
 		Vector3 tempPos = gameObject.transform.position;
-		tempPos.x = tempX;
+		tempPos.x = followTarget.transform.position.x + followOffset;
 		gameObject.transform.position = tempPos;
 	}
 }

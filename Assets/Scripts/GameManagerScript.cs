@@ -491,8 +491,6 @@ public class GameManagerScript // our game manager is actually a State Machine. 
                 if (BackGround != LevelClearedBackGround)
                 {
                     BackGround = LevelClearedBackGround;
-				    GameObject maincamera = GameObject.Find("Main Camera");
-				    
                 }
 
 
@@ -717,11 +715,11 @@ public class GameManagerScript // our game manager is actually a State Machine. 
             GUI.color = Color.black;
             GUI.skin.font = (Font) Resources.Load("Fonts/TadpoleTreble");
             GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.5f, 300f, 50f),
-                PlayerPrefs.GetString("Name 1").ToString());
+                PlayerPrefs.GetString("Name 1"));
             GUI.Label(new Rect(Screen.width * 0.34f, Screen.height * 0.65f, 300f, 50f),
-                PlayerPrefs.GetString("Name 2").ToString());
+                PlayerPrefs.GetString("Name 2"));
             GUI.Label(new Rect(Screen.width * 0.38f, Screen.height * 0.8f, 300f, 50f),
-                PlayerPrefs.GetString("Name 3").ToString());
+                PlayerPrefs.GetString("Name 3"));
 
             GUI.Label(new Rect(Screen.width * 0.55f, Screen.height * 0.55f, 300f, 50f),
                 PlayerPrefs.GetInt("HighScore 1").ToString());
@@ -792,9 +790,9 @@ public class GameManagerScript // our game manager is actually a State Machine. 
 	        }
             GUI.color = Color.black;
 	        GUI.skin.font = (Font) Resources.Load("Fonts/TadpoleTreble45");
-            GUI.Label(new Rect(Screen.width * 0.06f, Screen.height * 0.71f, 300f, 35f), PlayerPrefs.GetString("Name 1").ToString());
-            GUI.Label(new Rect(Screen.width * 0.06f, Screen.height * 0.79f, 300f, 35f), PlayerPrefs.GetString("Name 2").ToString());
-            GUI.Label(new Rect(Screen.width * 0.06f, Screen.height * 0.87f, 300f, 35f), PlayerPrefs.GetString("Name 3").ToString());
+            GUI.Label(new Rect(Screen.width * 0.06f, Screen.height * 0.71f, 300f, 35f), PlayerPrefs.GetString("Name 1"));
+            GUI.Label(new Rect(Screen.width * 0.06f, Screen.height * 0.79f, 300f, 35f), PlayerPrefs.GetString("Name 2"));
+            GUI.Label(new Rect(Screen.width * 0.06f, Screen.height * 0.87f, 300f, 35f), PlayerPrefs.GetString("Name 3"));
             GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.72f, 300f, 50f), PlayerPrefs.GetInt("HighScore 1").ToString());
             GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.8f, 300f, 50f), PlayerPrefs.GetInt("HighScore 2").ToString());
             GUI.Label(new Rect(Screen.width * 0.2f, Screen.height * 0.88f, 300f, 50f), PlayerPrefs.GetInt("HighScore 3").ToString());
@@ -833,7 +831,6 @@ public class GameManagerScript // our game manager is actually a State Machine. 
 
                 if (GUI.Button(new Rect(Screen.width * 0.78f, Screen.height * 0.65f, Screen.width * 0.22f, Screen.width * 0.2f), string.Empty, GameSkin.customStyles[3]))
                 {
-                    string url = "http://comic.example/";
                     string twitUrl = "http://www.twitter.com/?status=" + (WWW.EscapeURL(string.Format("I scored {0} in the Tadpole Treble Demo.", LevelScore)));
                     Application.OpenURL(twitUrl); 
                 }

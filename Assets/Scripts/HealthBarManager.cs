@@ -28,8 +28,8 @@ public class HealthBarManager : MonoBehaviour
 	{
 		GUI.color = Color.white;
 		// The empty frame is drawn first, so the current health texture is layered on top.
-		GUI.DrawTexture(new Rect( (float)Screen.width*0.012f, (float)Screen.height*0.050f, 110.0f, 78.0f), EmptyHealth);
-		GUI.DrawTexture(new Rect( (float)Screen.width*0.012f, (float)Screen.height*0.050f, 110.0f, 78.0f), HealthHud);
+		GUI.DrawTexture(new Rect( Screen.width*0.012f, Screen.height*0.050f, 110.0f, 78.0f), EmptyHealth);
+		GUI.DrawTexture(new Rect( Screen.width*0.012f, Screen.height*0.050f, 110.0f, 78.0f), HealthHud);
 	}
 	
 	public void SetHealthBar(int hp)

@@ -41,8 +41,6 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		// This menu drives the manager each frame, both its GUI and its update.
 		GameManagerScript.GetInstance().OnGui();
-
-		double width = Screen.width*10;
 	}
 	
 	void StartGame()
