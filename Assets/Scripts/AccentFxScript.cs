@@ -21,12 +21,12 @@ public class AccentFxScript : MonoBehaviour
 	{
 		//calculate how fast the rise portion needs to go
 		float endHeight = EndLocation.y - gameObject.transform.position.y;
-		// This is a speed, not a duration: height to cover divided by seconds, e.g. 120 units over
-		// 0.5 s gives 240 units per second upward.
-		float newMoveDuration = endHeight / MovementDuration;
+		// Height to cover divided by seconds, e.g. 120 units over 0.5 s gives 240 units per second
+		// upward.
+		float riseSpeed = endHeight / MovementDuration;
 
 		currentVelocity.x = InitialHorizontalVelocity;
-		currentVelocity.y = newMoveDuration;
+		currentVelocity.y = riseSpeed;
 	}
 	
 	// Update is called once per frame

@@ -263,22 +263,7 @@ public class BatonMovement : MonoBehaviour
 		}
 		else if(other.name == "Accent")
 		{
-			GameObject Fx_Fly = (GameObject)Instantiate(Resources.Load("Fx/FxExplosion"));
-			Vector3 newPos = new Vector3(other.transform.position.x, other.transform.position.y, 10.0f);
-			Fx_Fly.transform.position = newPos;
-			
-			GameObject Level_Root = GameObject.Find("Level_Root");
-			if(Level_Root != null)
-			{
-				Fx_Fly.transform.parent = Level_Root.transform;
-			}
-			
-			//synced up with animation
-			accentOk = true;
-		}
-		else if (other.tag == "Clef")
-		{
-			GameObject Fx_Explosion = (GameObject)Instantiate(Resources.Load("Fx/FxClef"));
+			GameObject Fx_Explosion = (GameObject)Instantiate(Resources.Load("Fx/FxExplosion"));
 			Vector3 newPos = new Vector3(other.transform.position.x, other.transform.position.y, 10.0f);
 			Fx_Explosion.transform.position = newPos;
 			
@@ -286,6 +271,21 @@ public class BatonMovement : MonoBehaviour
 			if(Level_Root != null)
 			{
 				Fx_Explosion.transform.parent = Level_Root.transform;
+			}
+			
+			//synced up with animation
+			accentOk = true;
+		}
+		else if (other.tag == "Clef")
+		{
+			GameObject Fx_Clef = (GameObject)Instantiate(Resources.Load("Fx/FxClef"));
+			Vector3 newPos = new Vector3(other.transform.position.x, other.transform.position.y, 10.0f);
+			Fx_Clef.transform.position = newPos;
+			
+			GameObject Level_Root = GameObject.Find("Level_Root");
+			if(Level_Root != null)
+			{
+				Fx_Clef.transform.parent = Level_Root.transform;
 			}
 			
 			GameScoreManager.GetInstance().AddCleffs();

@@ -585,8 +585,8 @@ public class GameManagerScript // our game manager is actually a State Machine. 
     {
         if (!isFxLoaded)
         {
-            GameObject clef = GameObject.Find("Level Rock");
-            clef.GetComponent<exSpriteAnimation>().Play("GlowAnimation");
+            GameObject rock = GameObject.Find("Level Rock");
+            rock.GetComponent<exSpriteAnimation>().Play("GlowAnimation");
             GameObject baton = GameObject.Find("Baton");
             baton.GetComponent<BatonMovement>().playAccentFx();
             Object.Instantiate(Resources.Load("Fx/FxClef"));
