@@ -56,18 +56,17 @@ public class BackGroundManager : MonoBehaviour
 		{
             // The speed is scaled by Time.deltaTime, so at 842 and a 0.02 step a panel moves 16.84
             // units per step.
-            var newPosition = Layer1BGs[i].transform.position.x + (Layer1Speed) * Time.deltaTime;
-		    Vector3 velocity = new Vector3(
-		        newPosition,
+            var newX = Layer1BGs[i].transform.position.x + (Layer1Speed) * Time.deltaTime;
+		    Vector3 newPos = new Vector3(
+		        newX,
 		        Layer1BGs[i].transform.position.y,
 		        Layer1BGs[i].transform.position.z);
 
-		    Layer1BGs[i].transform.position = velocity;
-            Vector3 diff = Layer1BGs[i].transform.position;
+		    Layer1BGs[i].transform.position = newPos;
 
 		    // Layer 1 has an extra 32-unit margin before wrapping, unlike the other layers, which
 		    // wrap at exactly backgroundWidth behind.
-		    if (diff.x < (transform.position.x - (backgroundWidth + 32)))
+		    if (Layer1BGs[i].transform.position.x < (transform.position.x - (backgroundWidth + 32)))
 			{
 				// We've fallen off the left side, so move it after the next background
 				if(i == 0)
@@ -75,29 +74,29 @@ public class BackGroundManager : MonoBehaviour
 				    // Panels 0, 1 and 2 each wrap to after the panel before them in the ring (0
 				    // after 2, 1 after 0, 2 after 1), so the array order must match the order the
 				    // panels sit on screen.
-				    Vector3 diff2 = Layer1BGs[2].transform.position;
+				    Vector3 otherPos = Layer1BGs[2].transform.position;
 				    // The 5-unit overlap avoids a visible seam; with a width of 1024 the panel
 				    // lands 1019 past its neighbour.
-				    Vector3 velocity2 = new Vector3(diff2.x + backgroundWidth - 5f,
+				    Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
                         Layer1BGs[i].transform.position.y,
                         Layer1BGs[i].transform.position.z);
-				    Layer1BGs[i].transform.position = velocity2;
+				    Layer1BGs[i].transform.position = wrappedPos;
 				}
 				else if(i == 1)
 				{
-				    Vector3 diff2 = Layer1BGs[0].transform.position;
-				    Vector3 velocity2 = new Vector3(diff2.x + backgroundWidth - 5f,
+				    Vector3 otherPos = Layer1BGs[0].transform.position;
+				    Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 				        Layer1BGs[i].transform.position.y,
 				        Layer1BGs[i].transform.position.z);
-				    Layer1BGs[i].transform.position = velocity2;
+				    Layer1BGs[i].transform.position = wrappedPos;
 				}
 				else
 				{
-				    Vector3 diff2 = Layer1BGs[1].transform.position;
-                    Vector3 velocity2 = new Vector3(diff2.x + backgroundWidth - 5f,
+				    Vector3 otherPos = Layer1BGs[1].transform.position;
+                    Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 				        Layer1BGs[i].transform.position.y,
 				        Layer1BGs[i].transform.position.z);
-				    Layer1BGs[i].transform.position = velocity2;
+				    Layer1BGs[i].transform.position = wrappedPos;
 				}
 			}
 		}
@@ -106,95 +105,89 @@ public class BackGroundManager : MonoBehaviour
 		// panels, while Layer1BGs needs three.
 		for(int i = 0; i < 2; i++)
 		{
-		    Vector3 diff = Layer2BGs[i].transform.position;
-		    var newPosition = diff.x + (Layer2Speed) * Time.deltaTime;
-		    Vector3 velocity = new Vector3(
-		        newPosition,
+		    var newX2 = Layer2BGs[i].transform.position.x + (Layer2Speed) * Time.deltaTime;
+		    Vector3 newPos2 = new Vector3(
+		        newX2,
 		        Layer2BGs[i].transform.position.y,
 		        Layer2BGs[i].transform.position.z);
-		    Layer2BGs[i].transform.position = velocity;
-		    Vector3 diff1 = Layer2BGs[i].transform.position;
+		    Layer2BGs[i].transform.position = newPos2;
 
-			if (diff1.x < (transform.position.x - (backgroundWidth)))
+			if (Layer2BGs[i].transform.position.x < (transform.position.x - (backgroundWidth)))
 			{
 				// We've fallen off the left side, so move it after the other background
 				if(i == 0)
 				{
 				    // With two panels, a wrapping panel always moves to after the other one.
-				    Vector3 diff2 = Layer2BGs[1].transform.position;
-				    Vector3 velocity2 = new Vector3(diff2.x + backgroundWidth - 5f,
+				    Vector3 otherPos = Layer2BGs[1].transform.position;
+				    Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 				        Layer2BGs[i].transform.position.y,
 				        Layer2BGs[i].transform.position.z);
-				    Layer2BGs[i].transform.position = velocity2;
+				    Layer2BGs[i].transform.position = wrappedPos;
 				}
 				else
 				{
-				    Vector3 diff2 = Layer2BGs[0].transform.position;
-				    Vector3 velocity2 = new Vector3(diff2.x + backgroundWidth - 5f,
+				    Vector3 otherPos = Layer2BGs[0].transform.position;
+				    Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 				        Layer2BGs[i].transform.position.y,
 				        Layer2BGs[i].transform.position.z);
-				    Layer2BGs[i].transform.position = velocity2;
+				    Layer2BGs[i].transform.position = wrappedPos;
 				}
 			}
 
             // Layers 3 and 4 move in the same pass as layer 2, using the same index i.
-            Vector3 diff3 = Layer3BGs[i].transform.position;
-            var newPosition3 = diff3.x + (Layer3Speed) * Time.deltaTime;
-            Vector3 velocity3 = new Vector3(
-                newPosition3,
+            var newX3 = Layer3BGs[i].transform.position.x + (Layer3Speed) * Time.deltaTime;
+            Vector3 newPos3 = new Vector3(
+                newX3,
                 Layer3BGs[i].transform.position.y,
                 Layer3BGs[i].transform.position.z);
-            Layer3BGs[i].transform.position = velocity3;
-            Vector3 diff4 = Layer3BGs[i].transform.position;
+            Layer3BGs[i].transform.position = newPos3;
 
-		    if (diff4.x < (transform.position.x - (backgroundWidth)))
+		    if (Layer3BGs[i].transform.position.x < (transform.position.x - (backgroundWidth)))
 		    {
 		        // We've fallen off the left side, so move it after the other background
 		        if (i == 0)
 		        {
-		            Vector3 diff5 = Layer3BGs[1].transform.position;
-		            Vector3 velocity2 = new Vector3(diff5.x + backgroundWidth - 5f,
+		            Vector3 otherPos = Layer3BGs[1].transform.position;
+		            Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 		                Layer3BGs[i].transform.position.y,
 		                Layer3BGs[i].transform.position.z);
-		            Layer3BGs[i].transform.position = velocity2;
+		            Layer3BGs[i].transform.position = wrappedPos;
 		        }
 		        else
 		        {
-		            Vector3 diff5 = Layer3BGs[0].transform.position;
-		            Vector3 velocity2 = new Vector3(diff5.x + backgroundWidth - 5f,
+		            Vector3 otherPos = Layer3BGs[0].transform.position;
+		            Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 		                Layer3BGs[i].transform.position.y,
 		                Layer3BGs[i].transform.position.z);
-		            Layer3BGs[i].transform.position = velocity2;
+		            Layer3BGs[i].transform.position = wrappedPos;
 		        }
 		    }
 			
-			Vector3 diff6 = Layer4BGs[i].transform.position;
-			var newPosition6 = diff6.x + (Layer4Speed) * Time.deltaTime;
-			Vector3 velocity4 = new Vector3(
-				newPosition6,
+			var newX4 = Layer4BGs[i].transform.position.x + (Layer4Speed) * Time.deltaTime;
+			Vector3 newPos4 = new Vector3(
+				newX4,
 				Layer4BGs[i].transform.position.y,
 				Layer4BGs[i].transform.position.z);
-			Layer4BGs[i].transform.position = velocity4;
-			Vector3 diff7 = Layer4BGs[i].transform.position;
+			Layer4BGs[i].transform.position = newPos4;
 
-			if (diff7.x < (transform.position.x - (backgroundWidth)))
+			if (Layer4BGs[i].transform.position.x < (transform.position.x - (backgroundWidth)))
 			{
 				// We've fallen off the left side, so move it after the other background
 				if(i == 0)
 				{
-					Vector3 diff8 = Layer4BGs[1].transform.position;
-					Vector3 velocity2 = new Vector3(diff8.x + backgroundWidth - 5f,
+					Vector3 otherPos = Layer4BGs[1].transform.position;
+					Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 						Layer4BGs[i].transform.position.y,
 						Layer4BGs[i].transform.position.z);
-					Layer4BGs[i].transform.position = velocity2;
+					Layer4BGs[i].transform.position = wrappedPos;
 				}
 				else
 				{
-					Vector3 diff8 = Layer4BGs[0].transform.position;
-					Vector3 velocity2 = new Vector3(diff8.x + backgroundWidth - 5f,
+					Vector3 otherPos = Layer4BGs[0].transform.position;
+					Vector3 wrappedPos = new Vector3(otherPos.x + backgroundWidth - 5f,
 						Layer4BGs[i].transform.position.y,
 						Layer4BGs[i].transform.position.z);
-					Layer4BGs[i].transform.position = velocity2;
+					Layer4BGs[i].transform.position = wrappedPos;
 				}
 			}
 		}
