@@ -84,7 +84,7 @@ public class BatonMovement : MonoBehaviour
 		// make static WaterFXObject
 		WaterIdleFX = (GameObject)Instantiate(Resources.Load("Fx/WaterIdleFX"));
 		
-		for (int i =0; i < 4; i++)
+		for (int i =0; i < WaterBubbles.Length; i++)
 		{
 			WaterBubbles[i] = (GameObject)Instantiate(Resources.Load("Fx/BubbleFxObj"));
 			WaterBubbles[i].transform.position = GetRandomPos();
@@ -595,7 +595,7 @@ public class BatonMovement : MonoBehaviour
 		//Bubble Fx
 		if(Time.time >= BubblesStartTime + BubbleSpawnTime)
 		{
-			for (int i =0; i < 4; i++)
+			for (int i =0; i < WaterBubbles.Length; i++)
 			{
 				WaterBubbles[i].transform.position = GetRandomPos();
 			}
